@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace BrasaVik
+{
+    public class MemObj
+    {
+        public List<Member> Member { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace BrasaVik
+{
+    public class Members
+    {
+        public List<MemberDetail> memberDetails { get; set; }
+    }
+
+   
+}

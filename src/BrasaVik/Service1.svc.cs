@@ -1,0 +1,465 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Web;
+using System.Text;
+using System.Web;
+using System.Xml.Serialization;
+using System.Web.Caching;
+using System.Web.Script.Serialization;
+using System.Configuration;
+using System.Data.SqlClient;
+
+namespace BrasaVik
+{
+    public class Service1 : IService1
+    {
+        public System.ServiceModel.Channels.Message MultiGHI(MultiGHIReq Req1)
+        {
+            DAL OCE = new DAL();
+            Hashtable hshtableRequest = new Hashtable();
+            string jsonString = string.Empty;
+            string jsonString_GHI = string.Empty;
+            string jsonString_KGLI = string.Empty;
+            string sapRespons = string.Empty;
+            string sapRespons1 = string.Empty;
+            string sapRespons0 = string.Empty;
+            Mapping cM = new Mapping();
+            TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
+            TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
+            APIRequest gh = new APIRequest();
+            string URl = "https://apim-uat.example/group-nb/TELVIMEX_GHI";
+            try
+            {
+                jsonString = new JavaScriptSerializer().Serialize(Req1);
+                cM.map(Req1, ref Req_GHI, ref Req_KGLI);
+                jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
+                jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
+
+                hshtableRequest.Clear();
+                hshtableRequest.Add("@RequestUri", HttpContext.Current.Request.Url.ToString());
+                hshtableRequest.Add("@RequestMessage", jsonString);
+
+
+                int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
+                gh.callApi(URl, jsonString_GHI, ref sapRespons);
+                gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+                sapRespons = "[" + sapRespons + "," + sapRespons1 + "]";
+                hshtableRequest.Clear();
+                hshtableRequest.Add("@Id", strUserKey);
+                hshtableRequest.Add("@ResMessage", sapRespons.ToString());
+                OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
+                var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
+                return response;
+
+            }
+            catch (Exception ex)
+            {
+                sapRespons = ex.Message;
+                var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
+                return response;
+            }
+        }
+        public Message CombiGroup(MultiGHIReq1 Req1)
+        {
+            DAL OCE = new DAL();
+            Hashtable hshtableRequest = new Hashtable();
+            string jsonString = string.Empty;
+            string jsonString_GHI = string.Empty;
+            string jsonString_KGLI = string.Empty;
+            string sapRespons = string.Empty;
+            string sapRespons1 = string.Empty;
+            string sapRespons0 = string.Empty;
+            Mapping cM = new Mapping();
+            TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
+            TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
+            APIRequest gh = new APIRequest();
+            string URl = "https://apim-uat.example/group-nb/TELVIMEX_GHI";
+            try
+            {
+                jsonString = new JavaScriptSerializer().Serialize(Req1);
+                cM.map1(Req1, ref Req_GHI, ref Req_KGLI);
+                jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
+                jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
+
+                hshtableRequest.Clear();
+                hshtableRequest.Add("@RequestUri", HttpContext.Current.Request.Url.ToString());
+                hshtableRequest.Add("@RequestMessage", jsonString);
+
+                int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
+                gh.callApi(URl, jsonString_GHI, ref sapRespons);
+                gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+
+                string val3 = (float.Parse(Req_GHI.ReceiptCreation.collectionAmount) + float.Parse(Req_KGLI.ReceiptCreation.collectionAmount)).ToString();
+                string FinalPremium = "{ \"FinalPremium\": { \"CombinedBasePremium\": \"" + "" + "\", \"CombinedGSTPremium\": \"" + "" + "\",\"CombinedGrossPremium\": \"" + val3 + "\"}}";
+
+
+                sapRespons = "[" + sapRespons + "," + sapRespons1 + "," + FinalPremium + "]";
+
+                hshtableRequest.Clear();
+                hshtableRequest.Add("@Id", strUserKey);
+                hshtableRequest.Add("@ResMessage", sapRespons.ToString());
+                OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
+
+                var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
+                return response;
+
+            }
+            catch (Exception ex)
+            {
+                sapRespons = ex.Message;
+                var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
+                return response;
+            }
+        }
+        public QQRESPONSE GroupQQ(GroupQuickQuote Req1)
+        {
+            DAL OCE = new DAL();
+            Hashtable hshtableRequest = new Hashtable();
+            string jsonString = string.Empty;
+            string jsonString_GHI = string.Empty;
+            string jsonString_KGLI = string.Empty;
+            string sapRespons = string.Empty;
+            string sapRespons1 = string.Empty;
+            string sapRespons0 = string.Empty;
+            Mapping cM = new Mapping();
+            QuickQUoteReq Req_GHI = new QuickQUoteReq();
+            QuickQUoteReq Req_KGLI = new QuickQUoteReq();
+            string URl = "https://quote-sit.example/BaNCSServicesHL/api/UnderwritingGroupServices/HealthMember/13.0/doGroupQuickQuote";
+            APIRequest gh = new APIRequest();
+            QQRESPONSE Req_R = new QQRESPONSE();
+            ErrorObj objEr = new ErrorObj();
+            ErrorObj objEr1 = new ErrorObj();
+            PolicyDtl pDet = new PolicyDtl();
+            PolicyDtl pDet1 = new PolicyDtl();
+            string sapRespons00 = "{ \"ErrorNumber\": \"400\", \"ErrorMessage\": \"RES1MSG\" }";
+            
+                
+                try
+            {
+                jsonString = new JavaScriptSerializer().Serialize(Req1);
+                int Member = 0;
+                foreach (MemberQQ conObje in Req1.MemObj.Member)
+                {
+
+                    if (conObje.MemberNo == null || conObje.MemberNo.Length == 0)
+                    {
+                        Member++;
+                    }
+                    if (conObje.Gender == null || conObje.Gender.Length == 0)
+                    {
+                        Member++;
+                    }
+                    if (conObje.DateOfBirth == null || conObje.DateOfBirth.Length == 0)
+                    {
+                        Member++;
+                    }
+                    if (conObje.Relation_Code == null || conObje.Relation_Code.Length == 0)
+                    {
+                        Member++;
+                    }
+                    if (conObje.occupation == null || conObje.occupation.Length == 0)
+                    {
+                        Member++;
+                    }
+                    if (conObje.SumInsured == null || conObje.SumInsured.Length == 0)
+                    {
+                        Member++;
+                    }
+                    if (conObje.PrimaryMember == null || conObje.PrimaryMember.Length == 0)
+                    {
+                        Member++;
+                    }
+
+
+                }
+                if (Req1.PolicyCreationRequest.Source_Name == null || Req1.PolicyCreationRequest.Source_Name == "")
+                {
+                    objEr.ErrorMessage = "SourceName is Mandatory";
+                    objEr.ErrorNumber = "400";
+                    objEr1.ErrorMessage = "SourceName is Mandatory";
+                    objEr1.ErrorNumber = "400";
+                }
+                else if (Member != 0)
+                {
+                    objEr.ErrorMessage = "MemberDeatils are Mandatory";
+                    objEr.ErrorNumber = "400";
+                    objEr1.ErrorMessage = "MemberDeatils are Mandatory";
+                    objEr1.ErrorNumber = "400";
+
+                }
+                else
+                {
+                    if(Req1.PolicyCreationRequest.Policies[0].MasterPolicyNumber == null || Req1.PolicyCreationRequest.Policies[0].MasterPolicyNumber == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES1MSG", "Master Policy Number is Mandatory");
+                        objEr.ErrorMessage = "Master Policy Number is Mandatory";
+                        objEr.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[0].GroupID == null || Req1.PolicyCreationRequest.Policies[0].GroupID == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES1MSG", "GroupID is Mandatory");
+                        objEr.ErrorMessage = "GroupID is Mandatory";
+                        objEr.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[0].PlanCode == null || Req1.PolicyCreationRequest.Policies[0].PlanCode == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES1MSG", "PlanCode is Mandatory");
+                        objEr.ErrorMessage = "PlanCode is Mandatory";
+                        objEr.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[0].Product_Code == null || Req1.PolicyCreationRequest.Policies[0].Product_Code == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES1MSG", "Product_code is Mandatory");
+                        objEr.ErrorMessage = "Product_code is Mandatory";
+                        objEr.ErrorNumber = "400";
+                    }                    
+                    else if (Req1.PolicyCreationRequest.Policies[0].SumInsured == null || Req1.PolicyCreationRequest.Policies[0].SumInsured == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES1MSG", "SumInsured is Mandatory");
+                        objEr.ErrorMessage = "SumInsured is Mandatory";
+                        objEr.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[0].policyNo == null || Req1.PolicyCreationRequest.Policies[0].policyNo == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES1MSG", "policyNo is Mandatory");
+                        objEr.ErrorMessage = "policyNo is Mandatory";
+                        objEr.ErrorNumber = "400";
+                    }
+                    
+                    else
+                    {
+                        cM.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
+                        jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
+                        gh.callApi(URl, jsonString_GHI, ref sapRespons);
+
+                        GroupQQResponse rrR = new GroupQQResponse();
+                        rrR = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons);
+                        cM.MapRes(rrR, ref objEr, ref pDet);
+                    }
+
+                    if (Req1.PolicyCreationRequest.Policies[1].MasterPolicyNumber == null || Req1.PolicyCreationRequest.Policies[1].MasterPolicyNumber == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES2MSG", "Master Policy Number is Mandatory");
+                        objEr1.ErrorMessage = "Master Policy Number is Mandatory";
+                        objEr1.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[1].GroupID == null || Req1.PolicyCreationRequest.Policies[1].GroupID == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES2MSG", "GroupID is Mandatory");
+                        objEr1.ErrorMessage = "GroupID is Mandatory";
+                        objEr1.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[1].PlanCode == null || Req1.PolicyCreationRequest.Policies[1].PlanCode == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES2MSG", "PlanCode is Mandatory");
+                        objEr1.ErrorMessage = "PlanCode is Mandatory";
+                        objEr1.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[1].Product_Code == null || Req1.PolicyCreationRequest.Policies[1].Product_Code == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES2MSG", "Product_code is Mandatory");
+                        objEr1.ErrorMessage = "Product_code is Mandatory";
+                        objEr1.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[1].SumInsured == null || Req1.PolicyCreationRequest.Policies[1].SumInsured == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES2MSG", "SumInsured is Mandatory");
+                        objEr1.ErrorMessage = "SumInsured is Mandatory";
+                        objEr1.ErrorNumber = "400";
+                    }
+                    else if (Req1.PolicyCreationRequest.Policies[1].policyNo == null || Req1.PolicyCreationRequest.Policies[1].policyNo == "")
+                    {
+                        sapRespons00 = sapRespons00.Replace("RES2MSG", "policyNo is Mandatory");
+                        objEr1.ErrorMessage = "policyNo is Mandatory";
+                        objEr1.ErrorNumber = "400";
+                    }
+                    else
+                    {
+                        cM.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
+                        jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
+                        gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+
+
+                        GroupQQResponse rrR1 = new GroupQQResponse();
+                        rrR1 = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons1);
+                        cM.MapRes(rrR1, ref objEr1, ref pDet1);
+                    }
+                    
+                }
+                List<ErrorObj> errorObjList = new List<ErrorObj>();
+                errorObjList.Add(objEr);
+                errorObjList.Add(objEr1);
+
+                List<PolicyDtl> polDtl = new List<PolicyDtl>();
+                polDtl.Add(pDet);
+                polDtl.Add(pDet1);
+                Req_R.policyDtls = polDtl;
+                Req_R.errorObj = errorObjList;
+                Premium1 fP = new Premium1();
+                fP.BasePremium = (float.Parse(pDet.BasePremium) + float.Parse(pDet1.BasePremium)).ToString();
+                fP.NetPremium = (float.Parse(pDet.NetPremium) + float.Parse(pDet1.NetPremium)).ToString();
+                fP.TotalGrossPremium = (float.Parse(pDet.GrossPremium) + float.Parse(pDet1.GrossPremium)).ToString();
+                fP.TotalGST = (float.Parse(pDet.GST) + float.Parse(pDet1.GST)).ToString();
+
+                Req_R.premium = fP;
+
+
+                return Req_R;
+            }
+            catch (Exception ex)
+            {
+                List<ErrorObj> errorObjList = new List<ErrorObj>();
+                List<PolicyDtl> polDtl = new List<PolicyDtl>();
+                objEr = new ErrorObj();
+                objEr1 = new ErrorObj();
+                objEr.ErrorMessage = ex.Message;
+                objEr.ErrorNumber = "";
+                objEr1.ErrorMessage = ex.Message;
+                objEr1.ErrorNumber = "";
+                errorObjList.Add(objEr);
+                errorObjList.Add(objEr1);
+                      
+
+                return Req_R;
+            }
+        }
+        public System.ServiceModel.Channels.Message CombiGroupTELVIMEX(MultiGHIReq1 Req1)
+        {
+            DAL OCE = new DAL();
+            Hashtable hshtableRequest = new Hashtable();
+            string jsonString = string.Empty;
+            string jsonString_GHI = string.Empty;
+            string jsonString_KGLI = string.Empty;
+            string jsonString_4TJr = string.Empty;
+            string sapRespons = string.Empty;
+            string sapRespons1 = string.Empty;
+            string partialResponse = string.Empty;
+            string sapRespons00 = string.Empty;
+            Mapping cM = new Mapping();
+            TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
+            TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
+            TELVIMEX_GHI Req_4TJr = new TELVIMEX_GHI();
+            APIRequest gh = new APIRequest();
+            string URl = "https://apim-uat.example/group-nb/TELVIMEX_GHI";
+            try
+            {
+
+                string GHIbase = string.Empty;
+                string KGLIbase = string.Empty;
+                string FourGbase = string.Empty;
+                string IGSTbase = string.Empty;
+                string GSTPremium = string.Empty;
+                string sumInsured4THealth = string.Empty;
+
+
+                jsonString = new JavaScriptSerializer().Serialize(Req1);
+                string GroupID_4TH = string.Empty;
+                int HSCSI = 0;
+                cM.map1TELVIMEX(Req1, ref Req_GHI, ref Req_KGLI, ref Req_4TJr, ref GHIbase, ref KGLIbase, ref FourGbase, ref IGSTbase, ref GSTPremium, ref sumInsured4THealth, ref HSCSI, ref GroupID_4TH);
+                jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
+                jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
+                jsonString_4TJr = new JavaScriptSerializer().Serialize(Req_4TJr);
+
+
+                hshtableRequest.Clear();
+                hshtableRequest.Add("@RequestUri", "https://esb-sit.example/BrasaVik/Service1.svc/CombiGroup");
+                hshtableRequest.Add("@RequestMessage", jsonString);
+
+                int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
+
+                if ((GroupID_4TH == "CATEGORY 1" || GroupID_4TH == "CATEGORY 2" || GroupID_4TH == "CATEGORY 3"
+                    || GroupID_4TH == "CATEGORY 4" || GroupID_4TH == "CATEGORY 5") && (HSCSI > 65))
+                {
+                    partialResponse = "[{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{ \"FinalPremium\": { \"CombinedBasePremium\": \"\", \"CombinedGSTPremium\": \"\",\"CombinedGrossPremium\": \"\"}}]";
+                }
+                else if ((GroupID_4TH == "CATEGORY 6" || GroupID_4TH == "CATEGORY 7" || GroupID_4TH == "CATEGORY 8"
+                    || GroupID_4TH == "CATEGORY 9" || GroupID_4TH == "CATEGORY 10") && (HSCSI > 70))
+                {
+                    partialResponse = "[{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{ \"FinalPremium\": { \"CombinedBasePremium\": \"\", \"CombinedGSTPremium\": \"\",\"CombinedGrossPremium\": \"\"}}]";
+                }
+                else
+                {
+                    gh.callApi(URl, jsonString_GHI, ref sapRespons);
+                    System.Threading.Thread.Sleep(2000);
+                    gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+                    System.Threading.Thread.Sleep(2000);
+                    gh.callApi(URl, jsonString_4TJr, ref sapRespons00);
+                    TELVIMEXRes resT4 = new TELVIMEXRes();
+                    resT4 = new JavaScriptSerializer().Deserialize<TELVIMEXRes>(sapRespons00);
+                    string CRN4Th = resT4.policyDtls.CertificateNumber;
+                    string MPN4th = ("3-74-24-0000016-000");
+                    String hSISPI = (float.Parse(GSTPremium) / 2).ToString();
+                    String cSCSPI = (float.Parse(GSTPremium) / 2).ToString();
+                    DateTime utcNow = DateTime.UtcNow;
+                    TimeZoneInfo istTimeZone = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
+                    DateTime istDateTime = TimeZoneInfo.ConvertTimeFromUtc(utcNow, istTimeZone);
+                    string istDateOnly = istDateTime.ToString("yyyy-MM-dd");
+                    string connectionString = ConfigurationManager.ConnectionStrings["constr2"].ConnectionString;
+                    string query = "INSERT INTO [ABHIESBUtility].[dbo].[BFLCOIDetails] (HSC_SI, CSC_SI, netPremium,IGST,CGST,FinalPremium,PolicyNumber,MasterPolicyNumber,CRossSaleRefNo,SGST,LastModifiedDate,CreationDate) VALUES (@Value1, @Value2, @Value3,@Value4, @Value5, @Value6,@Value7, @Value8, @Value9,@Value10, @Value11, @Value12)";
+
+                    try
+                    {
+                        // Open the connection
+
+                        using (SqlConnection connection = new SqlConnection(connectionString))
+                        {
+                            connection.Open();
+
+                            // Create a command object with the SQL query and connection
+                            using (SqlCommand command = new SqlCommand(query, connection))
+                            {
+                                // Add parameters to the command for each value
+                                command.Parameters.AddWithValue("@Value1", KGLIbase);
+                                command.Parameters.AddWithValue("@Value2", GHIbase);
+                                command.Parameters.AddWithValue("@Value3", FourGbase);
+                                command.Parameters.AddWithValue("@Value4", GSTPremium);
+                                command.Parameters.AddWithValue("@Value5", cSCSPI);
+                                command.Parameters.AddWithValue("@Value6", IGSTbase);
+                                command.Parameters.AddWithValue("@Value7", CRN4Th);
+                                command.Parameters.AddWithValue("@Value8", MPN4th);
+                                command.Parameters.AddWithValue("@Value9", sumInsured4THealth);
+                                command.Parameters.AddWithValue("@Value10", hSISPI);
+                                command.Parameters.AddWithValue("@Value11", istDateOnly);
+                                command.Parameters.AddWithValue("@Value12", istDateOnly);
+
+                                // Execute the query
+                                int rowsInserted = command.ExecuteNonQuery();
+
+                                Console.WriteLine(String.Format("Rows inserted: {0}", rowsInserted));
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Error: " + ex.Message);
+                    }
+                    string val3 = (float.Parse(Req_GHI.ReceiptCreation.collectionAmount) + float.Parse(Req_KGLI.ReceiptCreation.collectionAmount) + float.Parse(Req_4TJr.ReceiptCreation.collectionAmount)).ToString();
+                    string FinalPremium = "{ \"FinalPremium\": { \"CombinedBasePremium\": \"" + "" + "\", \"CombinedGSTPremium\": \"" + "" + "\",\"CombinedGrossPremium\": \"" + val3 + "\"}}";
+
+                    partialResponse = "[" + sapRespons + "," + sapRespons1 + "," + FinalPremium + "]";
+                }
+
+                hshtableRequest.Clear();
+                hshtableRequest.Add("@Id", strUserKey);
+                hshtableRequest.Add("@ResMessage", partialResponse.ToString());
+                OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
+                
+
+
+
+
+                var response = WebOperationContext.Current.CreateTextResponse(partialResponse, "application/json; charset=utf-8", Encoding.UTF8);
+                return response;
+            }
+            catch (Exception ex)
+            {
+                sapRespons = ex.Message;
+                var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
+                return response;
+            }
+        }
+    }
+}
