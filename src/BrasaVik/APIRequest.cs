@@ -43,6 +43,7 @@ namespace BrasaVik
 
                     // Response Conversion to string
                     string strResult = sResponse.ReadToEnd();
+                    objResponse.Close();
 
                     // Setting response in "responseXML" varible
                     responseXML = strResult;

@@ -9,5 +9,10 @@ namespace BrasaVik
         public String Product_Code { get; set; }
         public String Plan_Code { get; set; }
         public String Quotation_Number { get; set; }
+        public String PlanCode { get; set; }
+        public String SumInsured { get; set; }
+        public String policyNo { get; set; }
+        public String Policy_Tenure { get; set; }
+        public String MemberCount { get; set; }
     }
 }

@@ -30,7 +30,7 @@ namespace BrasaVik
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
             APIRequest gh = new APIRequest();
-            string URl = "https://apim-uat.example/group-nb/TELVIMEX_GHI";
+            string URl = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
@@ -76,7 +76,7 @@ namespace BrasaVik
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
             APIRequest gh = new APIRequest();
-            string URl = "https://apim-uat.example/group-nb/TELVIMEX_GHI";
+            string URl = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
@@ -127,7 +127,7 @@ namespace BrasaVik
             Mapping cM = new Mapping();
             QuickQUoteReq Req_GHI = new QuickQUoteReq();
             QuickQUoteReq Req_KGLI = new QuickQUoteReq();
-            string URl = "https://quote-sit.example/BaNCSServicesHL/api/UnderwritingGroupServices/HealthMember/13.0/doGroupQuickQuote";
+            string URl = ConfigurationManager.AppSettings["GroupQuickQuote_Url"];
             APIRequest gh = new APIRequest();
             QQRESPONSE Req_R = new QQRESPONSE();
             ErrorObj objEr = new ErrorObj();
@@ -343,7 +343,7 @@ namespace BrasaVik
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_4TJr = new TELVIMEX_GHI();
             APIRequest gh = new APIRequest();
-            string URl = "https://apim-uat.example/group-nb/TELVIMEX_GHI";
+            string URl = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
 
