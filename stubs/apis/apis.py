@@ -44,7 +44,7 @@ def issue(req):
     number = next(numbers)
     tenure = int(policy.get("Policy_Tanure") or 1)
     start = datetime.date.today()
-    end = start.replace(year=start.year + tenure) - datetime.timedelta(days=1)
+    end = start.replace(day=1, year=start.year + tenure) + (start - start.replace(day=1)) - datetime.timedelta(days=1)
     net = round(amount / (1 + GST_RATE), 2)
     return {
         "errorObj": {"ErrorNumber": "", "ErrorMessage": ""},

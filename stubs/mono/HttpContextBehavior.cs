@@ -1,6 +1,7 @@
 // Stand-in for what IIS gives a WCF operation: HttpContext.Current (aspNetCompatibilityEnabled).
 // Under Mono's ASP.NET hosting it is null inside the operation; this endpoint behavior, registered in
-// Web.config, builds one from the request URI. Where the host sets it (IIS) it does nothing.
+// Web.config, builds one from the request URI for the call and clears it after the reply.
+// Where the host sets it (IIS) it does nothing.
 using System;
 using System.IO;
 using System.ServiceModel;
@@ -35,12 +36,17 @@ namespace BrasaVik
             {
                 Uri uri = request.Headers.To;
                 HttpContext.Current = new HttpContext(new HttpRequest("", uri.GetLeftPart(UriPartial.Path), uri.Query.TrimStart('?')), new HttpResponse(TextWriter.Null));
+                return HttpContext.Current;
             }
             return null;
         }
 
         public void BeforeSendReply(ref Message reply, object correlationState)
         {
+            if (correlationState != null)
+            {
+                HttpContext.Current = null;
+            }
         }
 
         public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters)
