@@ -23,14 +23,14 @@ namespace BrasaVik.Tests
         }
 
         [Theory]
-        [InlineData(40, "CATEGORY 3", "GRP003")]
-        [InlineData(40, "CATEGORY 10", "GRP010")]
-        public void Map1TELVIMEX_PricesTheCoversAtTheRateForAgeAndCategoryAndSplitsTheRest(int age, string category, string groupId)
+        [InlineData("CATEGORY 3", "GRP003")]
+        [InlineData("CATEGORY 10", "GRP010")]
+        public void Map1TELVIMEX_PricesTheCoversAtTheRateForAgeAndCategoryAndSplitsTheRest(string category, string groupId)
         {
             string cover = "AD-" + groupId;
             Examples.AddRate(cover, 18, 45, category, "0.5");
             Examples.AddRate(cover, 46, 65, category, "0.9");
-            MultiGHIReq1 req = CombiRequest(cover, age, groupId);
+            MultiGHIReq1 req = CombiRequest(cover, 40, groupId);
             TELVIMEX_GHI ghi1 = new TELVIMEX_GHI(), ghi2 = new TELVIMEX_GHI(), hidden = new TELVIMEX_GHI();
             string cscSI = "", hscSI = "", net = "", final = "", gst = "", crossSale = "", group = "";
             int memberAge = 0;
@@ -51,7 +51,7 @@ namespace BrasaVik.Tests
                 new[] { ghi1.PolicyCreationRequest.MasterPolicyNumber, ghi2.PolicyCreationRequest.MasterPolicyNumber, hidden.PolicyCreationRequest.MasterPolicyNumber });
             Assert.Equal(category, group);
             Assert.Equal(category, hidden.PolicyCreationRequest.GroupID);
-            Assert.Equal(age, memberAge);
+            Assert.Equal(40, memberAge);
         }
 
         [Fact]
