@@ -37,7 +37,7 @@ namespace BrasaVik
                 receiptCreation1.payerType = multiGHIReq.ReceiptCreation.payerType;
                 receiptCreation1.payerCode = multiGHIReq.ReceiptCreation.payerCode;
                 receiptCreation1.paymentBy = multiGHIReq.ReceiptCreation.paymentBy;
-                receiptCreation1.paymentByName = multiGHIReq.ReceiptCreation.paymentByRelationship;
+                receiptCreation1.paymentByName = multiGHIReq.ReceiptCreation.paymentByName;
                 receiptCreation1.collectionAmount = multiGHIReq.ReceiptCreation.collectionAmount;
                 receiptCreation1.collectionRcvdDate = multiGHIReq.ReceiptCreation.collectionRcvdDate;
                 receiptCreation1.collectionMode = multiGHIReq.ReceiptCreation.collectionMode;
@@ -63,7 +63,7 @@ namespace BrasaVik
                 receiptCreation2.payerType = multiGHIReq.ReceiptCreation.payerType;
                 receiptCreation2.payerCode = multiGHIReq.ReceiptCreation.payerCode;
                 receiptCreation2.paymentBy = multiGHIReq.ReceiptCreation.paymentBy;
-                receiptCreation2.paymentByName = multiGHIReq.ReceiptCreation.paymentByRelationship;
+                receiptCreation2.paymentByName = multiGHIReq.ReceiptCreation.paymentByName;
                 receiptCreation2.collectionAmount = multiGHIReq.ReceiptCreation.collectionAmount;
                 receiptCreation2.collectionRcvdDate = multiGHIReq.ReceiptCreation.collectionRcvdDate;
                 receiptCreation2.collectionMode = multiGHIReq.ReceiptCreation.collectionMode;
@@ -288,7 +288,7 @@ namespace BrasaVik
             }
             catch(Exception ex)
             {
-                return false;
+                throw;
             }
         }
         public bool map1(MultiGHIReq1 multiGHIReq, ref TELVIMEX_GHI telviMex_GHI1, ref TELVIMEX_GHI telviMex_GHI2)
@@ -404,7 +404,7 @@ namespace BrasaVik
                 string check = string.Empty;
                 if (GHIPolicyNumber == "3-62-24-0000052-000" && GHIPolicyNumber1 == "3-74-24-0000010-000")
                 {
-                    check = (int.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
+                    check = (float.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
                     string check1 = "301";
                     receiptCreation1.officeLocation = multiGHIReq.ReceiptCreation[0].officeLocation;
                     receiptCreation1.modeOfEntry = multiGHIReq.ReceiptCreation[0].modeOfEntry;
@@ -461,7 +461,7 @@ namespace BrasaVik
                 }
                 else if (GHIPolicyNumber1 == "3-62-24-0000052-000" && GHIPolicyNumber == "3-74-24-0000010-000")
                 {
-                    check = (int.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
+                    check = (float.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
                     string check1 = "301";
                     receiptCreation1.officeLocation = multiGHIReq.ReceiptCreation[0].officeLocation;
                     receiptCreation1.modeOfEntry = multiGHIReq.ReceiptCreation[0].modeOfEntry;
@@ -683,7 +683,7 @@ namespace BrasaVik
             }
             catch (Exception ex)
             {
-                return false;
+                throw;
             }
         }
         public bool mapQQ(GroupQuickQuote GroupQQ, ref QuickQUoteReq telviMex_GHI1, ref QuickQUoteReq telviMex_GHI2)
@@ -1188,6 +1188,7 @@ namespace BrasaVik
                     Member1 g = new Member1();
                     Member1 h = new Member1();
                     Member1 i = new Member1();
+                    float ixPrevious = ix;
 
 
                     System.DateTime dateOfBirth = System.DateTime.ParseExact(m.DateOfBirth, "yyyy-MM-dd", null);
@@ -1399,7 +1400,7 @@ WHERE Cover_Names = @CoverName
                     CoversDetails1 cd1 = new CoversDetails1();
                     CoversDetails1 cd2 = new CoversDetails1();
 
-                    float gst2 = ((ix * 18) / 100);
+                    float gst2 = (((ix - ixPrevious) * 18) / 100);
 
                     ix = ix + gst2;
 
@@ -1686,7 +1687,7 @@ WHERE Cover_Names = @CoverName
             }
             catch (Exception ex)
             {
-                return false;
+                throw;
             }
         }
         //--->TELVIMEX CASE

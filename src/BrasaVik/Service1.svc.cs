@@ -57,7 +57,7 @@ namespace BrasaVik
             }
             catch (Exception ex)
             {
-                sapRespons = ex.Message;
+                sapRespons = new JavaScriptSerializer().Serialize(ex.Message);
                 var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
                 return response;
             }
@@ -109,7 +109,7 @@ namespace BrasaVik
             }
             catch (Exception ex)
             {
-                sapRespons = ex.Message;
+                sapRespons = new JavaScriptSerializer().Serialize(ex.Message);
                 var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
                 return response;
             }
@@ -322,6 +322,10 @@ namespace BrasaVik
                 errorObjList.Add(objEr);
                 errorObjList.Add(objEr1);
                       
+                if (Req_R.errorObj == null)
+                {
+                    Req_R.errorObj = errorObjList;
+                }
 
                 return Req_R;
             }
@@ -365,7 +369,7 @@ namespace BrasaVik
 
 
                 hshtableRequest.Clear();
-                hshtableRequest.Add("@RequestUri", "https://esb-sit.example/BrasaVik/Service1.svc/CombiGroup");
+                hshtableRequest.Add("@RequestUri", HttpContext.Current.Request.Url.ToString());
                 hshtableRequest.Add("@RequestMessage", jsonString);
 
                 int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
@@ -456,7 +460,7 @@ namespace BrasaVik
             }
             catch (Exception ex)
             {
-                sapRespons = ex.Message;
+                sapRespons = new JavaScriptSerializer().Serialize(ex.Message);
                 var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
                 return response;
             }

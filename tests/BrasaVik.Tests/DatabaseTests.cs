@@ -69,6 +69,23 @@ namespace BrasaVik.Tests
             AssertNear(1199.1, final);
         }
 
+        [Fact]
+        public void Map1TELVIMEX_AddsGSTOnceToTheCoversOfEveryMember()
+        {
+            Examples.AddRate("AD-TWO", 18, 65, "CATEGORY 1", "0.5");
+            MultiGHIReq1 req = CombiRequest("AD-TWO", 40, "GRP001");
+            req.MemObj.Member.Add(CombiRequest("AD-TWO", 30, "GRP001").MemObj.Member[0]);
+            TELVIMEX_GHI ghi1 = new TELVIMEX_GHI(), ghi2 = new TELVIMEX_GHI(), hidden = new TELVIMEX_GHI();
+            string cscSI = "", hscSI = "", net = "", final = "", gst = "", crossSale = "", group = "";
+            int memberAge = 0;
+
+            Assert.True(new Mapping().map1TELVIMEX(req, ref ghi1, ref ghi2, ref hidden, ref cscSI, ref hscSI, ref net, ref final, ref gst, ref crossSale, ref memberAge, ref group));
+
+            // two members at 250 each, 500 with 18% GST = 590; 1500 - 300.9 - 590 = 609.1 left for the hidden policy
+            Assert.Equal(new[] { "590", "301", "609" }, new[] { ghi1.ReceiptCreation.collectionAmount, ghi2.ReceiptCreation.collectionAmount, hidden.ReceiptCreation.collectionAmount });
+            AssertNear(609.1, final);
+        }
+
         static MultiGHIReq1 CombiRequest(string cover, int age, string groupId)
         {
             MultiGHIReq1 req = Examples.Load<MultiGHIReq1>("combi-telvimex.json");

@@ -19,6 +19,8 @@ namespace BrasaVik.Tests
             MultiGHIReq req = Examples.Load<MultiGHIReq>("crosssale.json");
             req.PolicyCreationRequest.Policies[0].MasterPolicyNumber = first;
             req.PolicyCreationRequest.Policies[1].MasterPolicyNumber = second;
+            req.ReceiptCreation.paymentByName = "Ravi Kumar";
+            req.ReceiptCreation.paymentByRelationship = "SELF";
             TELVIMEX_GHI ghi1 = new TELVIMEX_GHI();
             TELVIMEX_GHI ghi2 = new TELVIMEX_GHI();
 
@@ -28,6 +30,7 @@ namespace BrasaVik.Tests
             Assert.Equal(amount2, ghi2.ReceiptCreation.collectionAmount);
             Assert.Equal("TXN88001_1", ghi1.ReceiptCreation.instrumentNumber);
             Assert.Equal("TXN88001_2", ghi2.ReceiptCreation.instrumentNumber);
+            Assert.Equal(new[] { "Ravi Kumar", "SELF", "Ravi Kumar", "SELF" }, new[] { ghi1.ReceiptCreation.paymentByName, ghi1.ReceiptCreation.paymentByRelationship, ghi2.ReceiptCreation.paymentByName, ghi2.ReceiptCreation.paymentByRelationship });
             Assert.Equal(first, ghi1.PolicyCreationRequest.MasterPolicyNumber);
             Assert.Equal(second, ghi2.PolicyCreationRequest.MasterPolicyNumber);
             Assert.Equal(2, ghi2.MemObj.Member.Count);

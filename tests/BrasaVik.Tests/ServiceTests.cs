@@ -125,5 +125,18 @@ namespace BrasaVik.Tests
 
             Assert.Equal(new[] { "SourceName is Mandatory", "SourceName is Mandatory" }, result.errorObj.Select(e => e.ErrorMessage).ToArray());
         }
+
+        [Fact]
+        public void GroupQQ_AnswersTheErrorOfARequestWithoutMembers()
+        {
+            GroupQuickQuote req = Examples.Load<GroupQuickQuote>("groupqq.json");
+            req.MemObj = null;
+            string answer;
+            Post("GroupQQ", req, out answer);
+            QQRESPONSE result = new JavaScriptSerializer().Deserialize<QQRESPONSE>(answer);
+
+            Assert.Equal(2, result.errorObj.Count);
+            Assert.All(result.errorObj, e => Assert.NotEmpty(e.ErrorMessage));
+        }
     }
 }
