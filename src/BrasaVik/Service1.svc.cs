@@ -30,7 +30,7 @@ namespace BrasaVik
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
             APIRequest gh = new APIRequest();
-            string URl = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
+            string url = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
@@ -44,8 +44,8 @@ namespace BrasaVik
 
 
                 int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
-                gh.callApi(URl, jsonString_GHI, ref sapRespons);
-                gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+                gh.callApi(url, jsonString_GHI, ref sapRespons);
+                gh.callApi(url, jsonString_KGLI, ref sapRespons1);
                 sapRespons = "[" + sapRespons + "," + sapRespons1 + "]";
                 hshtableRequest.Clear();
                 hshtableRequest.Add("@Id", strUserKey);
@@ -76,7 +76,7 @@ namespace BrasaVik
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
             APIRequest gh = new APIRequest();
-            string URl = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
+            string url = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
@@ -89,8 +89,8 @@ namespace BrasaVik
                 hshtableRequest.Add("@RequestMessage", jsonString);
 
                 int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
-                gh.callApi(URl, jsonString_GHI, ref sapRespons);
-                gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+                gh.callApi(url, jsonString_GHI, ref sapRespons);
+                gh.callApi(url, jsonString_KGLI, ref sapRespons1);
 
                 string val3 = (float.Parse(Req_GHI.ReceiptCreation.collectionAmount) + float.Parse(Req_KGLI.ReceiptCreation.collectionAmount)).ToString();
                 string FinalPremium = "{ \"FinalPremium\": { \"CombinedBasePremium\": \"" + "" + "\", \"CombinedGSTPremium\": \"" + "" + "\",\"CombinedGrossPremium\": \"" + val3 + "\"}}";
@@ -127,7 +127,7 @@ namespace BrasaVik
             Mapping cM = new Mapping();
             QuickQUoteReq Req_GHI = new QuickQUoteReq();
             QuickQUoteReq Req_KGLI = new QuickQUoteReq();
-            string URl = ConfigurationManager.AppSettings["GroupQuickQuote_Url"];
+            string url = ConfigurationManager.AppSettings["GroupQuickQuote_Url"];
             APIRequest gh = new APIRequest();
             QQRESPONSE Req_R = new QQRESPONSE();
             ErrorObj objEr = new ErrorObj();
@@ -233,7 +233,7 @@ namespace BrasaVik
                     {
                         cM.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
                         jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
-                        gh.callApi(URl, jsonString_GHI, ref sapRespons);
+                        gh.callApi(url, jsonString_GHI, ref sapRespons);
 
                         GroupQQResponse rrR = new GroupQQResponse();
                         rrR = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons);
@@ -280,7 +280,7 @@ namespace BrasaVik
                     {
                         cM.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
                         jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
-                        gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+                        gh.callApi(url, jsonString_KGLI, ref sapRespons1);
 
 
                         GroupQQResponse rrR1 = new GroupQQResponse();
@@ -337,7 +337,7 @@ namespace BrasaVik
             string jsonString = string.Empty;
             string jsonString_GHI = string.Empty;
             string jsonString_KGLI = string.Empty;
-            string jsonString_4TJr = string.Empty;
+            string jsonString_4TH = string.Empty;
             string sapRespons = string.Empty;
             string sapRespons1 = string.Empty;
             string partialResponse = string.Empty;
@@ -345,27 +345,27 @@ namespace BrasaVik
             Mapping cM = new Mapping();
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
-            TELVIMEX_GHI Req_4TJr = new TELVIMEX_GHI();
+            TELVIMEX_GHI Req_4TH = new TELVIMEX_GHI();
             APIRequest gh = new APIRequest();
-            string URl = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
+            string url = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
 
-                string GHIbase = string.Empty;
-                string KGLIbase = string.Empty;
-                string FourGbase = string.Empty;
-                string IGSTbase = string.Empty;
+                string CSC_SI = string.Empty;
+                string HSC_SI = string.Empty;
+                string Net_Premium = string.Empty;
+                string Final_Premium = string.Empty;
                 string GSTPremium = string.Empty;
-                string sumInsured4THealth = string.Empty;
+                string crosssale = string.Empty;
 
 
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
                 string GroupID_4TH = string.Empty;
-                int HSCSI = 0;
-                cM.map1TELVIMEX(Req1, ref Req_GHI, ref Req_KGLI, ref Req_4TJr, ref GHIbase, ref KGLIbase, ref FourGbase, ref IGSTbase, ref GSTPremium, ref sumInsured4THealth, ref HSCSI, ref GroupID_4TH);
+                int age = 0;
+                cM.map1TELVIMEX(Req1, ref Req_GHI, ref Req_KGLI, ref Req_4TH, ref CSC_SI, ref HSC_SI, ref Net_Premium, ref Final_Premium, ref GSTPremium, ref crosssale, ref age, ref GroupID_4TH);
                 jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
                 jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
-                jsonString_4TJr = new JavaScriptSerializer().Serialize(Req_4TJr);
+                jsonString_4TH = new JavaScriptSerializer().Serialize(Req_4TH);
 
 
                 hshtableRequest.Clear();
@@ -375,28 +375,28 @@ namespace BrasaVik
                 int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
 
                 if ((GroupID_4TH == "CATEGORY 1" || GroupID_4TH == "CATEGORY 2" || GroupID_4TH == "CATEGORY 3"
-                    || GroupID_4TH == "CATEGORY 4" || GroupID_4TH == "CATEGORY 5") && (HSCSI > 65))
+                    || GroupID_4TH == "CATEGORY 4" || GroupID_4TH == "CATEGORY 5") && (age > 65))
                 {
                     partialResponse = "[{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{ \"FinalPremium\": { \"CombinedBasePremium\": \"\", \"CombinedGSTPremium\": \"\",\"CombinedGrossPremium\": \"\"}}]";
                 }
                 else if ((GroupID_4TH == "CATEGORY 6" || GroupID_4TH == "CATEGORY 7" || GroupID_4TH == "CATEGORY 8"
-                    || GroupID_4TH == "CATEGORY 9" || GroupID_4TH == "CATEGORY 10") && (HSCSI > 70))
+                    || GroupID_4TH == "CATEGORY 9" || GroupID_4TH == "CATEGORY 10") && (age > 70))
                 {
                     partialResponse = "[{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{\"errorObj\":{\"ErrorNumber\":\"\",\"ErrorMessage\":\"Age of Member is not in specifies age band for this specific Category\"},\"policyDtls\":{\"QuotationNumber\":\"\",\"CertificateNumber\":\"\",\"ClientID\":\"\",\"ProductName\":\"\",\"ProductCode\":\"\",\"LineOfBusiness\":\"\",\"startDate\":\"\",\"EndDate\":\"\",\"ProposalNumber\":\"\",\"PolicyStatus\":\"\",\"Tenure\":\"\",\"CrossSaleReferenceNumber\":\"\"},\"premium\":null,\"receiptObj\":{\"ReceiptNumber\":null,\"ReceiptAmount\":null}},{ \"FinalPremium\": { \"CombinedBasePremium\": \"\", \"CombinedGSTPremium\": \"\",\"CombinedGrossPremium\": \"\"}}]";
                 }
                 else
                 {
-                    gh.callApi(URl, jsonString_GHI, ref sapRespons);
+                    gh.callApi(url, jsonString_GHI, ref sapRespons);
                     System.Threading.Thread.Sleep(2000);
-                    gh.callApi(URl, jsonString_KGLI, ref sapRespons1);
+                    gh.callApi(url, jsonString_KGLI, ref sapRespons1);
                     System.Threading.Thread.Sleep(2000);
-                    gh.callApi(URl, jsonString_4TJr, ref sapRespons00);
+                    gh.callApi(url, jsonString_4TH, ref sapRespons00);
                     TELVIMEXRes resT4 = new TELVIMEXRes();
                     resT4 = new JavaScriptSerializer().Deserialize<TELVIMEXRes>(sapRespons00);
                     string CRN4Th = resT4.policyDtls.CertificateNumber;
                     string MPN4th = ("3-74-24-0000016-000");
-                    String hSISPI = (float.Parse(GSTPremium) / 2).ToString();
-                    String cSCSPI = (float.Parse(GSTPremium) / 2).ToString();
+                    String SGST = (float.Parse(GSTPremium) / 2).ToString();
+                    String CGST = (float.Parse(GSTPremium) / 2).ToString();
                     DateTime utcNow = DateTime.UtcNow;
                     TimeZoneInfo istTimeZone = TimeZoneInfo.FindSystemTimeZoneById("India Standard Time");
                     DateTime istDateTime = TimeZoneInfo.ConvertTimeFromUtc(utcNow, istTimeZone);
@@ -416,16 +416,16 @@ namespace BrasaVik
                             using (SqlCommand command = new SqlCommand(query, connection))
                             {
                                 // Add parameters to the command for each value
-                                command.Parameters.AddWithValue("@Value1", KGLIbase);
-                                command.Parameters.AddWithValue("@Value2", GHIbase);
-                                command.Parameters.AddWithValue("@Value3", FourGbase);
+                                command.Parameters.AddWithValue("@Value1", HSC_SI);
+                                command.Parameters.AddWithValue("@Value2", CSC_SI);
+                                command.Parameters.AddWithValue("@Value3", Net_Premium);
                                 command.Parameters.AddWithValue("@Value4", GSTPremium);
-                                command.Parameters.AddWithValue("@Value5", cSCSPI);
-                                command.Parameters.AddWithValue("@Value6", IGSTbase);
+                                command.Parameters.AddWithValue("@Value5", CGST);
+                                command.Parameters.AddWithValue("@Value6", Final_Premium);
                                 command.Parameters.AddWithValue("@Value7", CRN4Th);
                                 command.Parameters.AddWithValue("@Value8", MPN4th);
-                                command.Parameters.AddWithValue("@Value9", sumInsured4THealth);
-                                command.Parameters.AddWithValue("@Value10", hSISPI);
+                                command.Parameters.AddWithValue("@Value9", crosssale);
+                                command.Parameters.AddWithValue("@Value10", SGST);
                                 command.Parameters.AddWithValue("@Value11", istDateOnly);
                                 command.Parameters.AddWithValue("@Value12", istDateOnly);
 
@@ -440,7 +440,7 @@ namespace BrasaVik
                     {
                         Console.WriteLine("Error: " + ex.Message);
                     }
-                    string val3 = (float.Parse(Req_GHI.ReceiptCreation.collectionAmount) + float.Parse(Req_KGLI.ReceiptCreation.collectionAmount) + float.Parse(Req_4TJr.ReceiptCreation.collectionAmount)).ToString();
+                    string val3 = (float.Parse(Req_GHI.ReceiptCreation.collectionAmount) + float.Parse(Req_KGLI.ReceiptCreation.collectionAmount) + float.Parse(Req_4TH.ReceiptCreation.collectionAmount)).ToString();
                     string FinalPremium = "{ \"FinalPremium\": { \"CombinedBasePremium\": \"" + "" + "\", \"CombinedGSTPremium\": \"" + "" + "\",\"CombinedGrossPremium\": \"" + val3 + "\"}}";
 
                     partialResponse = "[" + sapRespons + "," + sapRespons1 + "," + FinalPremium + "]";
