@@ -305,7 +305,6 @@ namespace BrasaVik
                 List<Member1> gmlist = new List<Member1>();
                 List<Member1> hlist = new List<Member1>();
 
-                string a = string.Empty;
 
                 //clientcreation map
                 telviMex_GHI1.ClientCreation = multiGHIReq.ClientCreation;
@@ -401,11 +400,10 @@ namespace BrasaVik
 
                 telviMex_GHI2.PolicyCreationRequest = policyCreationRequest2;
 
-                string check = string.Empty;
+                string restAmount = string.Empty;
                 if (GHIPolicyNumber == "3-62-24-0000052-000" && GHIPolicyNumber1 == "3-74-24-0000010-000")
                 {
-                    check = (float.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
-                    string check1 = "301";
+                    restAmount = (float.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
                     receiptCreation1.officeLocation = multiGHIReq.ReceiptCreation[0].officeLocation;
                     receiptCreation1.modeOfEntry = multiGHIReq.ReceiptCreation[0].modeOfEntry;
                     receiptCreation1.cdAcNo = multiGHIReq.ReceiptCreation[0].cdAcNo;
@@ -415,7 +413,7 @@ namespace BrasaVik
                     receiptCreation1.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation1.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation1.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation1.collectionAmount = check;
+                    receiptCreation1.collectionAmount = restAmount;
                     receiptCreation1.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation1.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation1.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -441,7 +439,7 @@ namespace BrasaVik
                     receiptCreation2.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation2.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation2.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation2.collectionAmount = check1;
+                    receiptCreation2.collectionAmount = "301";
                     receiptCreation2.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation2.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation2.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -461,8 +459,7 @@ namespace BrasaVik
                 }
                 else if (GHIPolicyNumber1 == "3-62-24-0000052-000" && GHIPolicyNumber == "3-74-24-0000010-000")
                 {
-                    check = (float.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
-                    string check1 = "301";
+                    restAmount = (float.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount) - 301).ToString();
                     receiptCreation1.officeLocation = multiGHIReq.ReceiptCreation[0].officeLocation;
                     receiptCreation1.modeOfEntry = multiGHIReq.ReceiptCreation[0].modeOfEntry;
                     receiptCreation1.cdAcNo = multiGHIReq.ReceiptCreation[0].cdAcNo;
@@ -472,7 +469,7 @@ namespace BrasaVik
                     receiptCreation1.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation1.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation1.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation1.collectionAmount = check1;
+                    receiptCreation1.collectionAmount = "301";
                     receiptCreation1.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation1.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation1.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -498,7 +495,7 @@ namespace BrasaVik
                     receiptCreation2.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation2.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation2.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation2.collectionAmount = check;
+                    receiptCreation2.collectionAmount = restAmount;
                     receiptCreation2.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation2.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation2.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -1002,8 +999,7 @@ namespace BrasaVik
                 List<Member1> hlist = new List<Member1>();
                 List<Member1> clist = new List<Member1>();
 
-                string a = string.Empty;
-                float ix = 0;
+                float ratedPremium = 0;
                 string totalPremium = string.Empty;
 
                 //clientcreation map
@@ -1175,10 +1171,9 @@ namespace BrasaVik
                 telviMex_GHI3.PolicyCreationRequest = policyCreationRequest3;
 
 
-                string a4 = string.Empty;
-                string CSC = string.Empty;
-                string HSC = string.Empty;
-                string mCS = string.Empty;
+                string netPremium = string.Empty;
+                string cscPremium = string.Empty;
+                string hscPremium = string.Empty;
 
                 //memberobj map
 
@@ -1188,7 +1183,7 @@ namespace BrasaVik
                     Member1 g = new Member1();
                     Member1 h = new Member1();
                     Member1 i = new Member1();
-                    float ixPrevious = ix;
+                    float ratedPremiumBefore = ratedPremium;
 
 
                     System.DateTime dateOfBirth = System.DateTime.ParseExact(m.DateOfBirth, "yyyy-MM-dd", null);
@@ -1334,7 +1329,7 @@ WHERE Cover_Names = @CoverName
                                         }
                                     }
 
-                                    ix = ix + (rate * float.Parse(cover.CoverSI) / 1000);
+                                    ratedPremium = ratedPremium + (rate * float.Parse(cover.CoverSI) / 1000);
                                 }
 
                             }
@@ -1386,7 +1381,7 @@ WHERE Cover_Names = @CoverName
                                         }
                                     }
 
-                                    ix = ix + (rate * float.Parse(cover.CoverSI) / 1000);
+                                    ratedPremium = ratedPremium + (rate * float.Parse(cover.CoverSI) / 1000);
                                 }
 
                             }
@@ -1400,29 +1395,27 @@ WHERE Cover_Names = @CoverName
                     CoversDetails1 cd1 = new CoversDetails1();
                     CoversDetails1 cd2 = new CoversDetails1();
 
-                    float gst2 = (((ix - ixPrevious) * 18) / 100);
+                    float gst = (((ratedPremium - ratedPremiumBefore) * 18) / 100);
 
-                    ix = ix + gst2;
+                    ratedPremium = ratedPremium + gst;
 
                     string collectionAmount = (float.Parse(multiGHIReq.ReceiptCreation[0].collectionAmount)-300.9).ToString();
-                    a4=(float.Parse(collectionAmount) - ((float)ix)).ToString();
-                    totalPremium = a4;
-                    CSC = (((100 * (float.Parse(a4))) / 118).ToString());
-                    GSTValue=((float.Parse(totalPremium))-(float.Parse(CSC))).ToString();
-                    a4 = CSC;
-                    HSC = (float.Parse(a4) * 0.75).ToString();
-                    mCS = (float.Parse(a4) * 0.25).ToString();
-                    string cscci = (float.Parse(HSC) * 1000 / 12.5).ToString();
-                    string hSci = (float.Parse(mCS) * 1000 / 85).ToString();
+                    totalPremium = (float.Parse(collectionAmount) - ratedPremium).ToString();
+                    netPremium = (((100 * (float.Parse(totalPremium))) / 118).ToString());
+                    GSTValue=((float.Parse(totalPremium))-(float.Parse(netPremium))).ToString();
+                    cscPremium = (float.Parse(netPremium) * 0.75).ToString();
+                    hscPremium = (float.Parse(netPremium) * 0.25).ToString();
+                    string cscSI = (float.Parse(cscPremium) * 1000 / 12.5).ToString();
+                    string hscSI = (float.Parse(hscPremium) * 1000 / 85).ToString();
                     cd1.CoverName = "CANCERSEC";
-                    cd1.CoverSI = cscci;
+                    cd1.CoverSI = cscSI;
                     cd2.CoverName = "HEARTSEC";
-                    cd2.CoverSI = hSci;
+                    cd2.CoverSI = hscSI;
                     c2.Add(cd1);
                     c2.Add(cd2);
-                    CSC_SI = cscci;
-                    HSC_SI = hSci;
-                    Net_Premium = CSC;
+                    CSC_SI = cscSI;
+                    HSC_SI = hscSI;
+                    Net_Premium = netPremium;
                     Final_Premium = totalPremium;
                     crosssale = policyCreationRequest1.CrossSaleReferenceNumber;
 
@@ -1446,15 +1439,15 @@ WHERE Cover_Names = @CoverName
                 telviMex_GHI2.MemObj = memObj2;
                 telviMex_GHI3.MemObj = memObj3;
 
-                string c3 = string.Empty;
-                string c4 = string.Empty;
-                string c5 = string.Empty;
+                string amount1 = string.Empty;
+                string amount2 = string.Empty;
+                string amount3 = string.Empty;
 
                 if (GHIPolicyNumber == "3-62-24-0000052-000" && GHIPolicyNumber1 == "3-74-24-0000010-000")
                 {
-                    c3 = ((int)Math.Round(double.Parse(ix.ToString()))).ToString();
-                    c4 = "301";
-                    c5 =((int)Math.Round(double.Parse(totalPremium))).ToString();
+                    amount1 = ((int)Math.Round(double.Parse(ratedPremium.ToString()))).ToString();
+                    amount2 = "301";
+                    amount3 =((int)Math.Round(double.Parse(totalPremium))).ToString();
                     receiptCreation1.officeLocation = multiGHIReq.ReceiptCreation[0].officeLocation;
                     receiptCreation1.modeOfEntry = multiGHIReq.ReceiptCreation[0].modeOfEntry;
                     receiptCreation1.cdAcNo = multiGHIReq.ReceiptCreation[0].cdAcNo;
@@ -1464,7 +1457,7 @@ WHERE Cover_Names = @CoverName
                     receiptCreation1.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation1.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation1.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation1.collectionAmount = c3;
+                    receiptCreation1.collectionAmount = amount1;
                     receiptCreation1.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation1.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation1.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -1490,7 +1483,7 @@ WHERE Cover_Names = @CoverName
                     receiptCreation2.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation2.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation2.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation2.collectionAmount = c4;
+                    receiptCreation2.collectionAmount = amount2;
                     receiptCreation2.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation2.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation2.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -1516,7 +1509,7 @@ WHERE Cover_Names = @CoverName
                     receiptCreation3.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation3.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation3.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation3.collectionAmount = c5;
+                    receiptCreation3.collectionAmount = amount3;
                     receiptCreation3.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation3.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation3.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -1536,9 +1529,9 @@ WHERE Cover_Names = @CoverName
                 }
                 else if (GHIPolicyNumber1 == "3-62-24-0000052-000" && GHIPolicyNumber == "3-74-24-0000010-000")
                 {
-                    c4 = ((int)Math.Round(double.Parse(ix.ToString()))).ToString();
-                    c3 = "301";
-                    c5 = ((int)Math.Round(double.Parse(totalPremium))).ToString();
+                    amount2 = ((int)Math.Round(double.Parse(ratedPremium.ToString()))).ToString();
+                    amount1 = "301";
+                    amount3 = ((int)Math.Round(double.Parse(totalPremium))).ToString();
                     receiptCreation1.officeLocation = multiGHIReq.ReceiptCreation[0].officeLocation;
                     receiptCreation1.modeOfEntry = multiGHIReq.ReceiptCreation[0].modeOfEntry;
                     receiptCreation1.cdAcNo = multiGHIReq.ReceiptCreation[0].cdAcNo;
@@ -1548,7 +1541,7 @@ WHERE Cover_Names = @CoverName
                     receiptCreation1.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation1.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation1.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation1.collectionAmount = c3;
+                    receiptCreation1.collectionAmount = amount1;
                     receiptCreation1.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation1.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation1.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -1574,7 +1567,7 @@ WHERE Cover_Names = @CoverName
                     receiptCreation2.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation2.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation2.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation2.collectionAmount = c4;
+                    receiptCreation2.collectionAmount = amount2;
                     receiptCreation2.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation2.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation2.remarks = multiGHIReq.ReceiptCreation[0].remarks;
@@ -1600,7 +1593,7 @@ WHERE Cover_Names = @CoverName
                     receiptCreation3.payerCode = multiGHIReq.ReceiptCreation[0].payerCode;
                     receiptCreation3.paymentBy = multiGHIReq.ReceiptCreation[0].paymentBy;
                     receiptCreation3.paymentByName = multiGHIReq.ReceiptCreation[0].paymentByName;
-                    receiptCreation3.collectionAmount = c5;
+                    receiptCreation3.collectionAmount = amount3;
                     receiptCreation3.collectionRcvdDate = multiGHIReq.ReceiptCreation[0].collectionRcvdDate;
                     receiptCreation3.collectionMode = multiGHIReq.ReceiptCreation[0].collectionMode;
                     receiptCreation3.remarks = multiGHIReq.ReceiptCreation[0].remarks;
