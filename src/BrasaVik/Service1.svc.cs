@@ -25,7 +25,6 @@ namespace BrasaVik
             string jsonString_KGLI = string.Empty;
             string sapRespons = string.Empty;
             string sapRespons1 = string.Empty;
-            string sapRespons0 = string.Empty;
             Mapping cM = new Mapping();
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
@@ -49,7 +48,7 @@ namespace BrasaVik
                 sapRespons = "[" + sapRespons + "," + sapRespons1 + "]";
                 hshtableRequest.Clear();
                 hshtableRequest.Add("@Id", strUserKey);
-                hshtableRequest.Add("@ResMessage", sapRespons.ToString());
+                hshtableRequest.Add("@ResMessage", sapRespons);
                 OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
                 var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
                 return response;
@@ -71,7 +70,6 @@ namespace BrasaVik
             string jsonString_KGLI = string.Empty;
             string sapRespons = string.Empty;
             string sapRespons1 = string.Empty;
-            string sapRespons0 = string.Empty;
             Mapping cM = new Mapping();
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
@@ -100,7 +98,7 @@ namespace BrasaVik
 
                 hshtableRequest.Clear();
                 hshtableRequest.Add("@Id", strUserKey);
-                hshtableRequest.Add("@ResMessage", sapRespons.ToString());
+                hshtableRequest.Add("@ResMessage", sapRespons);
                 OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
 
                 var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
@@ -123,7 +121,6 @@ namespace BrasaVik
             string jsonString_KGLI = string.Empty;
             string sapRespons = string.Empty;
             string sapRespons1 = string.Empty;
-            string sapRespons0 = string.Empty;
             Mapping cM = new Mapping();
             QuickQUoteReq Req_GHI = new QuickQUoteReq();
             QuickQUoteReq Req_KGLI = new QuickQUoteReq();
@@ -134,7 +131,6 @@ namespace BrasaVik
             ErrorObj objEr1 = new ErrorObj();
             PolicyDtl pDet = new PolicyDtl();
             PolicyDtl pDet1 = new PolicyDtl();
-            string sapRespons00 = "{ \"ErrorNumber\": \"400\", \"ErrorMessage\": \"RES1MSG\" }";
             
                 
                 try
@@ -194,37 +190,31 @@ namespace BrasaVik
                 {
                     if(Req1.PolicyCreationRequest.Policies[0].MasterPolicyNumber == null || Req1.PolicyCreationRequest.Policies[0].MasterPolicyNumber == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES1MSG", "Master Policy Number is Mandatory");
                         objEr.ErrorMessage = "Master Policy Number is Mandatory";
                         objEr.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[0].GroupID == null || Req1.PolicyCreationRequest.Policies[0].GroupID == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES1MSG", "GroupID is Mandatory");
                         objEr.ErrorMessage = "GroupID is Mandatory";
                         objEr.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[0].PlanCode == null || Req1.PolicyCreationRequest.Policies[0].PlanCode == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES1MSG", "PlanCode is Mandatory");
                         objEr.ErrorMessage = "PlanCode is Mandatory";
                         objEr.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[0].Product_Code == null || Req1.PolicyCreationRequest.Policies[0].Product_Code == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES1MSG", "Product_code is Mandatory");
                         objEr.ErrorMessage = "Product_code is Mandatory";
                         objEr.ErrorNumber = "400";
                     }                    
                     else if (Req1.PolicyCreationRequest.Policies[0].SumInsured == null || Req1.PolicyCreationRequest.Policies[0].SumInsured == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES1MSG", "SumInsured is Mandatory");
                         objEr.ErrorMessage = "SumInsured is Mandatory";
                         objEr.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[0].policyNo == null || Req1.PolicyCreationRequest.Policies[0].policyNo == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES1MSG", "policyNo is Mandatory");
                         objEr.ErrorMessage = "policyNo is Mandatory";
                         objEr.ErrorNumber = "400";
                     }
@@ -235,44 +225,37 @@ namespace BrasaVik
                         jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
                         gh.callApi(url, jsonString_GHI, ref sapRespons);
 
-                        GroupQQResponse rrR = new GroupQQResponse();
-                        rrR = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons);
+                        GroupQQResponse rrR = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons);
                         cM.MapRes(rrR, ref objEr, ref pDet);
                     }
 
                     if (Req1.PolicyCreationRequest.Policies[1].MasterPolicyNumber == null || Req1.PolicyCreationRequest.Policies[1].MasterPolicyNumber == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES2MSG", "Master Policy Number is Mandatory");
                         objEr1.ErrorMessage = "Master Policy Number is Mandatory";
                         objEr1.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[1].GroupID == null || Req1.PolicyCreationRequest.Policies[1].GroupID == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES2MSG", "GroupID is Mandatory");
                         objEr1.ErrorMessage = "GroupID is Mandatory";
                         objEr1.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[1].PlanCode == null || Req1.PolicyCreationRequest.Policies[1].PlanCode == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES2MSG", "PlanCode is Mandatory");
                         objEr1.ErrorMessage = "PlanCode is Mandatory";
                         objEr1.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[1].Product_Code == null || Req1.PolicyCreationRequest.Policies[1].Product_Code == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES2MSG", "Product_code is Mandatory");
                         objEr1.ErrorMessage = "Product_code is Mandatory";
                         objEr1.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[1].SumInsured == null || Req1.PolicyCreationRequest.Policies[1].SumInsured == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES2MSG", "SumInsured is Mandatory");
                         objEr1.ErrorMessage = "SumInsured is Mandatory";
                         objEr1.ErrorNumber = "400";
                     }
                     else if (Req1.PolicyCreationRequest.Policies[1].policyNo == null || Req1.PolicyCreationRequest.Policies[1].policyNo == "")
                     {
-                        sapRespons00 = sapRespons00.Replace("RES2MSG", "policyNo is Mandatory");
                         objEr1.ErrorMessage = "policyNo is Mandatory";
                         objEr1.ErrorNumber = "400";
                     }
@@ -283,8 +266,7 @@ namespace BrasaVik
                         gh.callApi(url, jsonString_KGLI, ref sapRespons1);
 
 
-                        GroupQQResponse rrR1 = new GroupQQResponse();
-                        rrR1 = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons1);
+                        GroupQQResponse rrR1 = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons1);
                         cM.MapRes(rrR1, ref objEr1, ref pDet1);
                     }
                     
@@ -391,8 +373,7 @@ namespace BrasaVik
                     gh.callApi(url, jsonString_KGLI, ref sapRespons1);
                     System.Threading.Thread.Sleep(2000);
                     gh.callApi(url, jsonString_4TH, ref sapRespons00);
-                    TELVIMEXRes resT4 = new TELVIMEXRes();
-                    resT4 = new JavaScriptSerializer().Deserialize<TELVIMEXRes>(sapRespons00);
+                    TELVIMEXRes resT4 = new JavaScriptSerializer().Deserialize<TELVIMEXRes>(sapRespons00);
                     string CRN4Th = resT4.policyDtls.CertificateNumber;
                     string MPN4th = ("3-74-24-0000016-000");
                     String SGST = (float.Parse(GSTPremium) / 2).ToString();
@@ -448,7 +429,7 @@ namespace BrasaVik
 
                 hshtableRequest.Clear();
                 hshtableRequest.Add("@Id", strUserKey);
-                hshtableRequest.Add("@ResMessage", partialResponse.ToString());
+                hshtableRequest.Add("@ResMessage", partialResponse);
                 OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
                 
 
