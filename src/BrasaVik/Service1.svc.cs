@@ -18,22 +18,22 @@ namespace BrasaVik
     {
         public System.ServiceModel.Channels.Message MultiGHI(MultiGHIReq Req1)
         {
-            DAL OCE = new DAL();
+            DAL dal = new DAL();
             Hashtable hshtableRequest = new Hashtable();
             string jsonString = string.Empty;
             string jsonString_GHI = string.Empty;
             string jsonString_KGLI = string.Empty;
             string sapRespons = string.Empty;
             string sapRespons1 = string.Empty;
-            Mapping cM = new Mapping();
+            Mapping mapping = new Mapping();
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
-            APIRequest gh = new APIRequest();
+            APIRequest apiRequest = new APIRequest();
             string url = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
-                cM.map(Req1, ref Req_GHI, ref Req_KGLI);
+                mapping.map(Req1, ref Req_GHI, ref Req_KGLI);
                 jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
                 jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
 
@@ -42,14 +42,14 @@ namespace BrasaVik
                 hshtableRequest.Add("@RequestMessage", jsonString);
 
 
-                int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
-                gh.callApi(url, jsonString_GHI, ref sapRespons);
-                gh.callApi(url, jsonString_KGLI, ref sapRespons1);
+                int logId = dal.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
+                apiRequest.callApi(url, jsonString_GHI, ref sapRespons);
+                apiRequest.callApi(url, jsonString_KGLI, ref sapRespons1);
                 sapRespons = "[" + sapRespons + "," + sapRespons1 + "]";
                 hshtableRequest.Clear();
-                hshtableRequest.Add("@Id", strUserKey);
+                hshtableRequest.Add("@Id", logId);
                 hshtableRequest.Add("@ResMessage", sapRespons);
-                OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
+                dal.execute_sprc("SP_UpdateLogs", hshtableRequest);
                 var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
                 return response;
 
@@ -63,22 +63,22 @@ namespace BrasaVik
         }
         public Message CombiGroup(MultiGHIReq1 Req1)
         {
-            DAL OCE = new DAL();
+            DAL dal = new DAL();
             Hashtable hshtableRequest = new Hashtable();
             string jsonString = string.Empty;
             string jsonString_GHI = string.Empty;
             string jsonString_KGLI = string.Empty;
             string sapRespons = string.Empty;
             string sapRespons1 = string.Empty;
-            Mapping cM = new Mapping();
+            Mapping mapping = new Mapping();
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
-            APIRequest gh = new APIRequest();
+            APIRequest apiRequest = new APIRequest();
             string url = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
-                cM.map1(Req1, ref Req_GHI, ref Req_KGLI);
+                mapping.map1(Req1, ref Req_GHI, ref Req_KGLI);
                 jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
                 jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
 
@@ -86,9 +86,9 @@ namespace BrasaVik
                 hshtableRequest.Add("@RequestUri", HttpContext.Current.Request.Url.ToString());
                 hshtableRequest.Add("@RequestMessage", jsonString);
 
-                int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
-                gh.callApi(url, jsonString_GHI, ref sapRespons);
-                gh.callApi(url, jsonString_KGLI, ref sapRespons1);
+                int logId = dal.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
+                apiRequest.callApi(url, jsonString_GHI, ref sapRespons);
+                apiRequest.callApi(url, jsonString_KGLI, ref sapRespons1);
 
                 string val3 = (float.Parse(Req_GHI.ReceiptCreation.collectionAmount) + float.Parse(Req_KGLI.ReceiptCreation.collectionAmount)).ToString();
                 string FinalPremium = "{ \"FinalPremium\": { \"CombinedBasePremium\": \"" + "" + "\", \"CombinedGSTPremium\": \"" + "" + "\",\"CombinedGrossPremium\": \"" + val3 + "\"}}";
@@ -97,9 +97,9 @@ namespace BrasaVik
                 sapRespons = "[" + sapRespons + "," + sapRespons1 + "," + FinalPremium + "]";
 
                 hshtableRequest.Clear();
-                hshtableRequest.Add("@Id", strUserKey);
+                hshtableRequest.Add("@Id", logId);
                 hshtableRequest.Add("@ResMessage", sapRespons);
-                OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
+                dal.execute_sprc("SP_UpdateLogs", hshtableRequest);
 
                 var response = WebOperationContext.Current.CreateTextResponse(sapRespons, "application/json; charset=utf-8", Encoding.UTF8);
                 return response;
@@ -114,18 +114,18 @@ namespace BrasaVik
         }
         public QQRESPONSE GroupQQ(GroupQuickQuote Req1)
         {
-            DAL OCE = new DAL();
+            DAL dal = new DAL();
             Hashtable hshtableRequest = new Hashtable();
             string jsonString = string.Empty;
             string jsonString_GHI = string.Empty;
             string jsonString_KGLI = string.Empty;
             string sapRespons = string.Empty;
             string sapRespons1 = string.Empty;
-            Mapping cM = new Mapping();
+            Mapping mapping = new Mapping();
             QuickQUoteReq Req_GHI = new QuickQUoteReq();
             QuickQUoteReq Req_KGLI = new QuickQUoteReq();
             string url = ConfigurationManager.AppSettings["GroupQuickQuote_Url"];
-            APIRequest gh = new APIRequest();
+            APIRequest apiRequest = new APIRequest();
             QQRESPONSE Req_R = new QQRESPONSE();
             ErrorObj objEr = new ErrorObj();
             ErrorObj objEr1 = new ErrorObj();
@@ -136,37 +136,37 @@ namespace BrasaVik
                 try
             {
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
-                int Member = 0;
-                foreach (MemberQQ conObje in Req1.MemObj.Member)
+                int missingFields = 0;
+                foreach (MemberQQ member in Req1.MemObj.Member)
                 {
 
-                    if (conObje.MemberNo == null || conObje.MemberNo.Length == 0)
+                    if (member.MemberNo == null || member.MemberNo.Length == 0)
                     {
-                        Member++;
+                        missingFields++;
                     }
-                    if (conObje.Gender == null || conObje.Gender.Length == 0)
+                    if (member.Gender == null || member.Gender.Length == 0)
                     {
-                        Member++;
+                        missingFields++;
                     }
-                    if (conObje.DateOfBirth == null || conObje.DateOfBirth.Length == 0)
+                    if (member.DateOfBirth == null || member.DateOfBirth.Length == 0)
                     {
-                        Member++;
+                        missingFields++;
                     }
-                    if (conObje.Relation_Code == null || conObje.Relation_Code.Length == 0)
+                    if (member.Relation_Code == null || member.Relation_Code.Length == 0)
                     {
-                        Member++;
+                        missingFields++;
                     }
-                    if (conObje.occupation == null || conObje.occupation.Length == 0)
+                    if (member.occupation == null || member.occupation.Length == 0)
                     {
-                        Member++;
+                        missingFields++;
                     }
-                    if (conObje.SumInsured == null || conObje.SumInsured.Length == 0)
+                    if (member.SumInsured == null || member.SumInsured.Length == 0)
                     {
-                        Member++;
+                        missingFields++;
                     }
-                    if (conObje.PrimaryMember == null || conObje.PrimaryMember.Length == 0)
+                    if (member.PrimaryMember == null || member.PrimaryMember.Length == 0)
                     {
-                        Member++;
+                        missingFields++;
                     }
 
 
@@ -178,7 +178,7 @@ namespace BrasaVik
                     objEr1.ErrorMessage = "SourceName is Mandatory";
                     objEr1.ErrorNumber = "400";
                 }
-                else if (Member != 0)
+                else if (missingFields != 0)
                 {
                     objEr.ErrorMessage = "MemberDeatils are Mandatory";
                     objEr.ErrorNumber = "400";
@@ -221,12 +221,12 @@ namespace BrasaVik
                     
                     else
                     {
-                        cM.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
+                        mapping.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
                         jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
-                        gh.callApi(url, jsonString_GHI, ref sapRespons);
+                        apiRequest.callApi(url, jsonString_GHI, ref sapRespons);
 
-                        GroupQQResponse rrR = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons);
-                        cM.MapRes(rrR, ref objEr, ref pDet);
+                        GroupQQResponse groupQQResponse = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons);
+                        mapping.MapRes(groupQQResponse, ref objEr, ref pDet);
                     }
 
                     if (Req1.PolicyCreationRequest.Policies[1].MasterPolicyNumber == null || Req1.PolicyCreationRequest.Policies[1].MasterPolicyNumber == "")
@@ -261,13 +261,13 @@ namespace BrasaVik
                     }
                     else
                     {
-                        cM.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
+                        mapping.mapQQ(Req1, ref Req_GHI, ref Req_KGLI);
                         jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
-                        gh.callApi(url, jsonString_KGLI, ref sapRespons1);
+                        apiRequest.callApi(url, jsonString_KGLI, ref sapRespons1);
 
 
-                        GroupQQResponse rrR1 = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons1);
-                        cM.MapRes(rrR1, ref objEr1, ref pDet1);
+                        GroupQQResponse groupQQResponse1 = new JavaScriptSerializer().Deserialize<GroupQQResponse>(sapRespons1);
+                        mapping.MapRes(groupQQResponse1, ref objEr1, ref pDet1);
                     }
                     
                 }
@@ -314,7 +314,7 @@ namespace BrasaVik
         }
         public System.ServiceModel.Channels.Message CombiGroupTELVIMEX(MultiGHIReq1 Req1)
         {
-            DAL OCE = new DAL();
+            DAL dal = new DAL();
             Hashtable hshtableRequest = new Hashtable();
             string jsonString = string.Empty;
             string jsonString_GHI = string.Empty;
@@ -324,11 +324,11 @@ namespace BrasaVik
             string sapRespons1 = string.Empty;
             string partialResponse = string.Empty;
             string sapRespons00 = string.Empty;
-            Mapping cM = new Mapping();
+            Mapping mapping = new Mapping();
             TELVIMEX_GHI Req_GHI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_KGLI = new TELVIMEX_GHI();
             TELVIMEX_GHI Req_4TH = new TELVIMEX_GHI();
-            APIRequest gh = new APIRequest();
+            APIRequest apiRequest = new APIRequest();
             string url = ConfigurationManager.AppSettings["TELVIMEX_GHI_Url"];
             try
             {
@@ -344,7 +344,7 @@ namespace BrasaVik
                 jsonString = new JavaScriptSerializer().Serialize(Req1);
                 string GroupID_4TH = string.Empty;
                 int age = 0;
-                cM.map1TELVIMEX(Req1, ref Req_GHI, ref Req_KGLI, ref Req_4TH, ref CSC_SI, ref HSC_SI, ref Net_Premium, ref Final_Premium, ref GSTPremium, ref crosssale, ref age, ref GroupID_4TH);
+                mapping.map1TELVIMEX(Req1, ref Req_GHI, ref Req_KGLI, ref Req_4TH, ref CSC_SI, ref HSC_SI, ref Net_Premium, ref Final_Premium, ref GSTPremium, ref crosssale, ref age, ref GroupID_4TH);
                 jsonString_GHI = new JavaScriptSerializer().Serialize(Req_GHI);
                 jsonString_KGLI = new JavaScriptSerializer().Serialize(Req_KGLI);
                 jsonString_4TH = new JavaScriptSerializer().Serialize(Req_4TH);
@@ -354,7 +354,7 @@ namespace BrasaVik
                 hshtableRequest.Add("@RequestUri", HttpContext.Current.Request.Url.ToString());
                 hshtableRequest.Add("@RequestMessage", jsonString);
 
-                int strUserKey = OCE.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
+                int logId = dal.execute_sprc_with_return("sp_TPA_InsertServiceLog", hshtableRequest);
 
                 if ((GroupID_4TH == "CATEGORY 1" || GroupID_4TH == "CATEGORY 2" || GroupID_4TH == "CATEGORY 3"
                     || GroupID_4TH == "CATEGORY 4" || GroupID_4TH == "CATEGORY 5") && (age > 65))
@@ -368,11 +368,11 @@ namespace BrasaVik
                 }
                 else
                 {
-                    gh.callApi(url, jsonString_GHI, ref sapRespons);
+                    apiRequest.callApi(url, jsonString_GHI, ref sapRespons);
                     System.Threading.Thread.Sleep(2000);
-                    gh.callApi(url, jsonString_KGLI, ref sapRespons1);
+                    apiRequest.callApi(url, jsonString_KGLI, ref sapRespons1);
                     System.Threading.Thread.Sleep(2000);
-                    gh.callApi(url, jsonString_4TH, ref sapRespons00);
+                    apiRequest.callApi(url, jsonString_4TH, ref sapRespons00);
                     TELVIMEXRes resT4 = new JavaScriptSerializer().Deserialize<TELVIMEXRes>(sapRespons00);
                     string CRN4Th = resT4.policyDtls.CertificateNumber;
                     string MPN4th = ("3-74-24-0000016-000");
@@ -428,9 +428,9 @@ namespace BrasaVik
                 }
 
                 hshtableRequest.Clear();
-                hshtableRequest.Add("@Id", strUserKey);
+                hshtableRequest.Add("@Id", logId);
                 hshtableRequest.Add("@ResMessage", partialResponse);
-                OCE.execute_sprc("SP_UpdateLogs", hshtableRequest);
+                dal.execute_sprc("SP_UpdateLogs", hshtableRequest);
                 
 
 
